@@ -32,22 +32,19 @@ namespace JalviNo
             try
             {
 
-                // This instance is replaced by the PostAsync result below and never used itself.
-                HttpResponseMessage response = new HttpResponseMessage();
-
                 var values = new Dictionary<string, string>
                 {
                     { "username", username },
                     { "password", password }
                 };
 
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
 
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
                 // Blocks on .Result, so a caller running on a UI or ASP.NET synchronization
                 // context can deadlock; a failure here is wrapped in an AggregateException.
-                response = client.PostAsync(url,new StringContent(JsonConvert.SerializeObject(values), Encoding.UTF8, "application/json")).Result;
+                using HttpResponseMessage response = client.PostAsync(url,new StringContent(JsonConvert.SerializeObject(values), Encoding.UTF8, "application/json")).Result;
 
                 var responseData = response.Content.ReadAsStringAsync();
 
@@ -97,11 +94,11 @@ namespace JalviNo
 
             try
             {
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
 
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
-                var response = client.PostAsync(url, new StringContent(data, Encoding.UTF8, "application/json")).Result;
+                using var response = client.PostAsync(url, new StringContent(data, Encoding.UTF8, "application/json")).Result;
 
                 int status = (int)response.StatusCode;
 
@@ -145,11 +142,11 @@ namespace JalviNo
 
             try
             {
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
 
                 client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
-                var response = client.GetAsync(url).Result;
+                using var response = client.GetAsync(url).Result;
 
                 int status = (int)response.StatusCode;
 
