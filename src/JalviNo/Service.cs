@@ -46,9 +46,7 @@ namespace JalviNo
                 // context can deadlock; a failure here is wrapped in an AggregateException.
                 using HttpResponseMessage response = client.PostAsync(url,new StringContent(JsonConvert.SerializeObject(values), Encoding.UTF8, "application/json")).Result;
 
-                var responseData = response.Content.ReadAsStringAsync();
-
-                String myOutput = responseData.Result;
+                String myOutput = response.Content.ReadAsStringAsync().Result;
 
                 if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
@@ -108,9 +106,7 @@ namespace JalviNo
                 // instead.
                 if (status == 200)
                 {
-                    var responseData = response.Content.ReadAsStringAsync();
-
-                    myOutput = responseData.Result;
+                    myOutput = response.Content.ReadAsStringAsync().Result;
                 }
                 else {
                     myOutput = response.ReasonPhrase;
@@ -154,9 +150,7 @@ namespace JalviNo
 
                 if (status == 200)
                 {
-                    var responseData = response.Content.ReadAsStringAsync();
-
-                    myOutput = responseData.Result;
+                    myOutput = response.Content.ReadAsStringAsync().Result;
                 }
                 else
                 {
@@ -206,9 +200,6 @@ namespace JalviNo
                 dataStream.Write(byteArray, 0, byteArray.Length);
             }
 
-            string myOutput = null;
-
-
             using (var response = request.GetResponse())
             {
                 var httpResponse = (HttpWebResponse)response;
@@ -218,9 +209,7 @@ namespace JalviNo
                 using (var stream = response.GetResponseStream())
                 using (var reader = new StreamReader(stream))
                 {
-                    myOutput = reader.ReadToEnd();
-
-                    myList.Add(myOutput);
+                    myList.Add(reader.ReadToEnd());
                 }
             }
 
@@ -262,16 +251,14 @@ namespace JalviNo
 
                         JObject myObj = (JObject)myArray[i];
 
-                        var jTokens = myObj.Children();
-
-                        foreach (JToken token in jTokens)
+                        foreach (JToken token in myObj.Children())
                         {
                             if (token is JProperty)
                             {
                                 var tokenNext = (JProperty)token;
 
                                 if (tokenNext.Name == "ErrorMessage")
-                                    myerror += "," + ((object)tokenNext.Value);
+                                    myerror += "," + tokenNext.Value;
                             }
 
                         }
