@@ -104,7 +104,7 @@ namespace JalviNo
 
                 // Only exactly 200 reads the body; a 201 or 204 gives back the reason phrase
                 // instead.
-                if (status == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     myOutput = response.Content.ReadAsStringAsync().Result;
                 }
@@ -148,7 +148,7 @@ namespace JalviNo
 
                 String myOutput;
 
-                if (status == 200)
+                if (response.StatusCode == HttpStatusCode.OK)
                 {
                     myOutput = response.Content.ReadAsStringAsync().Result;
                 }
