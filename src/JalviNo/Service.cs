@@ -236,13 +236,13 @@ namespace JalviNo
 
             String myerror = "";
 
-            object myList = JsonConvert.DeserializeObject(str);
+            object parsed = JsonConvert.DeserializeObject(str);
 
             // Collects every ErrorMessage property from the array's objects into myerror, each
             // prefixed by a comma, e.g. ",A,B" for two errors.
-            if (myList is JArray)
+            if (parsed is JArray)
             {
-                var myArray = (JArray)myList;
+                var myArray = (JArray)parsed;
 
                 for (var i = 0; i < myArray.Count; i++)
                 {
@@ -255,10 +255,10 @@ namespace JalviNo
                         {
                             if (token is JProperty)
                             {
-                                var tokenNext = (JProperty)token;
+                                var property = (JProperty)token;
 
-                                if (tokenNext.Name == "ErrorMessage")
-                                    myerror += "," + tokenNext.Value;
+                                if (property.Name == "ErrorMessage")
+                                    myerror += "," + property.Value;
                             }
 
                         }
@@ -271,7 +271,7 @@ namespace JalviNo
                 
             }
 
-            return myList;
+            return parsed;
 
         }
 
