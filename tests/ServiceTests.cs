@@ -9,7 +9,7 @@ using Xunit;
 namespace JalviNo.Tests
 {
     /// <summary>
-    /// One test per job of JalviNo.Service, each against its own stand-in on its own loopback port.
+    /// One test per kind of call of JalviNo.Service, each against its own stand-in on its own loopback port.
     /// </summary>
     public class ServiceTests
     {
